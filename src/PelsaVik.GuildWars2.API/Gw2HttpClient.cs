@@ -24,7 +24,7 @@ namespace PelsaVik.GuildWars2
 
         public async Task<Stream> GetStreamAsync(Uri uri)
         {
-            var request = (HttpWebRequest)WebRequest.Create(uri);
+            var request = WebRequest.Create(uri);
             WebResponse response = await request.GetResponseAsync();
 
             return response.GetResponseStream();
