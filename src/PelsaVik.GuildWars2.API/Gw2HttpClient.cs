@@ -11,14 +11,14 @@ namespace PelsaVik.GuildWars2
         private class SingletonHttpClientCreator
         {
             private SingletonHttpClientCreator() { }
-            public static Gw2HttpClient _Instance = new Gw2HttpClient();
+            public static Gw2HttpClient Instance = new Gw2HttpClient();
         }
 
         public static Gw2HttpClient Instance
         {
             get
             {
-                return SingletonHttpClientCreator._Instance;
+                return SingletonHttpClientCreator.Instance;
             }
         }
 
